@@ -21,8 +21,4 @@ ads.HideAds (eMyAdsTypes.INTERSTITIAL);
 ads.ShowToast ("Welcome");
 
 // Four minutes of game time: the two-minute interval fires twice.
-for (int i = 0; i < 2; i++)
-{
-	ads.SetCallback (print);
-	MonoBehaviour.PassTime (120);
-}
+MonoBehaviour.PassTime (240);

@@ -217,12 +217,13 @@ namespace UnityEngine.UI
 
 		public void OnAdsResult(eMyAdsTypes adsType, bool result)
 		{
-			// The callback is one-shot: it is cleared after it runs, so a callback that registers
-			// a new one from inside itself loses it. A result with no callback waiting is only
+			// The callback is one-shot: it is cleared before it runs, so a callback may register
+			// a new one from inside itself. A result with no callback waiting is only
 			// logged.
 			if (null != callback) {
-				callback (adsType, result);
+				System.Action<eMyAdsTypes, bool> call = callback;
 				callback = null;	
+				call (adsType, result);
 				return;
 			}
 			Debug.Log ("##RegisterCallback");
@@ -233,9 +234,10 @@ namespace UnityEngine.UI
 			while (true)
 			{
 				yield return new WaitForSeconds (120);
-				// This goes through ShowAds, so every two minutes an unavailable interstitial
-				// hands false to whatever callback is waiting.
-				ShowAds (eMyAdsTypes.INTERSTITIAL, "splashtiming");
+				// The timed interstitial waits while a callback is pending, lest that callback
+				// take the interstitial's result in place of its own ad's.
+				if (null == callback)
+					ShowAds (eMyAdsTypes.INTERSTITIAL, "splashtiming");
 			}
 		}
 	}

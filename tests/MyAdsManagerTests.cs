@@ -94,11 +94,11 @@ public class MyAdsManagerTests
 	{
 		MyAdsManager ads = MyAdsManager.Instance;
 		ads.SetCallback (Record);
-		MonoBehaviour.PassTime (119);
-		Assert.Empty (results);
+		MonoBehaviour.PassTime (120);
+		ads.OnAdsCompleted ("0");
+		Assert.Equal (new[] { true }, results);
+		Assert.DoesNotContain ("splashtiming", Output (() => MonoBehaviour.PassTime (119)));
 		MonoBehaviour.PassTime (1);
-		ads.SetCallback (Record);
 		Assert.Contains ("shown: splashtiming", Output (() => MonoBehaviour.PassTime (120)));
-		Assert.Equal (new[] { false, true }, results);
 	}
 }
