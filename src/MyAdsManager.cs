@@ -234,8 +234,8 @@ namespace UnityEngine.UI
 			while (true)
 			{
 				yield return new WaitForSeconds (120);
-				// The timed interstitial waits while a callback is pending, lest that callback
-				// take the interstitial's result in place of its own ad's.
+				// The timed interstitial skips its turn while a callback is pending, lest that
+				// callback take the interstitial's result in place of its own ad's.
 				if (null == callback)
 					ShowAds (eMyAdsTypes.INTERSTITIAL, "splashtiming");
 			}
