@@ -222,7 +222,7 @@ namespace UnityEngine.UI
 			// logged.
 			if (null != callback) {
 				System.Action<eMyAdsTypes, bool> call = callback;
-				callback = null;	
+				callback = null;
 				call (adsType, result);
 				return;
 			}
