@@ -199,20 +199,20 @@ namespace UnityEngine.UI
 
 		public void OnAdsCompleted(string adsType)
 		{
-			int m = -1;
+			int type = -1;
 			// A non-numeric type is ignored without reporting, leaving any waiting callback in
 			// place.
-			if (!int.TryParse (adsType, out m))
+			if (!int.TryParse (adsType, out type))
 				return;
-			OnAdsResult ((eMyAdsTypes)m, true);
+			OnAdsResult ((eMyAdsTypes)type, true);
 		}
 
 		public void OnAdsRejected(string adsType)
 		{
-			int m = -1;
-			if (!int.TryParse (adsType, out m))
+			int type = -1;
+			if (!int.TryParse (adsType, out type))
 				return;
-			OnAdsResult ((eMyAdsTypes)m, false);
+			OnAdsResult ((eMyAdsTypes)type, false);
 		}
 
 		public void OnAdsResult(eMyAdsTypes adsType, bool result)
